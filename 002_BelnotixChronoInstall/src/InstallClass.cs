@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Ionic.Zip;
-using Belnotix.Chrono.Install.ServiceReference;
+using Belnotix.Chrono.Versioning.ServiceReference;
 using System.ServiceModel;
 using System.Diagnostics;
 using System.Windows;

@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Belnotix.Chrono.Tests
+{
+    /// <summary>
+    /// Lance un exécutable de bin/ sous Mono, dans un dossier de travail temporaire.
+    /// </summary>
+    public static class Programmes
+    {
+        public static readonly string Bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin"));
+
+        public static string NouveauDossier()
+        {
+            string dossier = Path.Combine(Path.GetTempPath(), "chrono-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dossier);
+            return dossier;
+        }
+
+        public static int Lancer(string exe, string dossierTravail, params string[] args)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, exe) + "\" " + string.Join(" ", args))
+            {
+                WorkingDirectory = dossierTravail,
+                UseShellExecute = false,
+            };
+            using (Process p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(120000), exe + " ne s'est pas arrêté");
+                return p.ExitCode;
+            }
+        }
+    }
+
+    public class DemarrageTests
+    {
+        [Theory]
+        [InlineData("Belnotix.Chrono.FileSender.exe")]
+        [InlineData("Belnotix.Chrono.Versioning.exe")]
+        [InlineData("Belnotix.Chrono.Install.exe")]
+        public void SansArgumentLeProgrammeSArreteAvecLeCode0(string exe)
+        {
+            Assert.Equal(0, Programmes.Lancer(exe, Programmes.NouveauDossier()));
+        }
+    }
+}
