@@ -90,7 +90,6 @@ namespace Belnotix.Chrono.Versioning
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(384, 135);
-            this.ControlBox = false;
             this.Controls.Add(this.linkPlusTard);
             this.Controls.Add(this.buttonInstaller);
             this.Controls.Add(this.labelMessage);
