@@ -213,10 +213,9 @@ namespace Belnotix.Chrono.FileSender
                                     if (int.Parse(ds.Tables["INFOCHRONO"].Rows[0]["STATUT_DOC"].ToString()) == Constantes.ClosDiffusionTerminee)
                                     {
                                         LogManager.Debug("Suppression du dossier orphelin : " + id);
-                                        // Non-recursive delete, so it throws if the folder is not
-                                        // empty. The error is caught and logged at Debug level
-                                        // only.
-                                        Directory.Delete(Path.Combine(Constantes.CheminFileAttente, id));
+                                        // The folder is removed with the documents it still holds.
+                                        // An error is caught and logged at Debug level only.
+                                        Directory.Delete(Path.Combine(Constantes.CheminFileAttente, id), true);
                                     }
                                     else
                                         LogManager.Debug("Dossier orphelin : " + id + " non ClosDiffusionTerminee");

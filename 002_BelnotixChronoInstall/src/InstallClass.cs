@@ -36,8 +36,15 @@ namespace Belnotix.Chrono.Install
         Process checkedProcess = processes[i];
 
         // Controle qu'il n'y a pas un autre processus du même nom.
-        if (checkedProcess.Id != current.Id && checkedProcess.ProcessName.Equals(current.ProcessName))
-          return true;
+        // Un processus terminé depuis la liste (Versioning qui vient de lancer l'installeur) n'a plus de nom.
+        try
+        {
+          if (checkedProcess.Id != current.Id && checkedProcess.ProcessName.Equals(current.ProcessName))
+            return true;
+        }
+        catch (InvalidOperationException)
+        {
+        }
       }
 
       return false;

@@ -34,7 +34,7 @@ namespace Belnotix.Chrono.Install
           {
             myVersioning.TypeVersion = args[0];
             myVersioning.UrlService = args[1];
-            myVersioning.SetNomade(args[1]);
+            myVersioning.SetNomade(args[2]);
             myVersioning.SetUpdateVersion();
 
             myInstallClass.UpdateVersion = myVersioning.UpdateVersion;

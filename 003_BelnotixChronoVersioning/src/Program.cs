@@ -34,7 +34,7 @@ namespace Belnotix.Chrono.Versioning
 
                     // Checked before the log is opened so a second instance does not truncate the
                     // running one's log.
-                    if (proc.isApplicationDejaLancee("Belnotix.Chrono.Install.exe"))
+                    if (proc.isApplicationDejaLancee("Belnotix.Chrono.Install"))
                     {
                         result = 2;
                         frmInfo frm = new frmInfo();
@@ -91,10 +91,9 @@ namespace Belnotix.Chrono.Versioning
                                 else if (File.Exists(VC.NomFichierZip))
                                 {
                                     // A nomad station with an optional update installs silently
-                                    // only when the package is already downloaded; the installer
-                                    // then gets no site kind.
+                                    // only when the package is already downloaded.
                                     result = 0;
-                                    proc.Executer(installExe, new string[] { args[0], args[2] });
+                                    proc.Executer(installExe, new string[] { args[0], args[2], args[3] });
                                 }
                             }
                         }

@@ -45,6 +45,9 @@ namespace Belnotix.Chrono.Stubs
             while (true)
             {
                 HttpListenerContext ctx = ecoute.GetContext();
+                // Une connexion par requête : le client de Mono ne réutilise pas une connexion
+                // que le serveur a fermée entre deux appels.
+                ctx.Response.KeepAlive = false;
                 try
                 {
                     Traiter(ctx);
@@ -72,7 +75,7 @@ namespace Belnotix.Chrono.Stubs
             requete.Load(ctx.Request.InputStream);
             XmlElement corps = requete.GetElementsByTagName("Body", NsSoap).Cast<XmlElement>().First();
             XmlElement op = corps.ChildNodes.OfType<XmlElement>().First();
-            Console.WriteLine("{0} {1}", service, operation);
+            Console.WriteLine("{0} {1} {2}", service, operation, Valeur(op, "numChrono"));
 
             switch (service + "/" + operation)
             {

@@ -28,7 +28,10 @@ namespace Belnotix.Chrono.Tests
             };
             using (Process p = Process.Start(psi))
             {
-                Assert.True(p.WaitForExit(120000), exe + " ne s'est pas arrêté");
+                bool fini = p.WaitForExit(120000);
+                if (!fini)
+                    p.Kill();
+                Assert.True(fini, exe + " ne s'est pas arrêté");
                 return p.ExitCode;
             }
         }
