@@ -117,6 +117,9 @@ namespace Belnotix.Chrono.FileSender
             #region transfert des fichiers en attente
             if (bIsLancer)
             {
+                // Sans boucle de messages sur ce thread, le contexte de synchronisation de WinForms
+                // bloquerait sous Mono la réponse des appels aux services.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 NotifyIcon ni = new NotifyIcon();
                 ni.Icon = Belnotix.Chrono.FileSender.Properties.Resources.FileSender;
                 ni.Visible = true;

@@ -45,9 +45,6 @@ namespace Belnotix.Chrono.Stubs
             while (true)
             {
                 HttpListenerContext ctx = ecoute.GetContext();
-                // Une connexion par requête : le client de Mono ne réutilise pas une connexion
-                // que le serveur a fermée entre deux appels.
-                ctx.Response.KeepAlive = false;
                 try
                 {
                     Traiter(ctx);
