@@ -11,14 +11,6 @@ namespace Belnotix.Chrono.FileSender.ServiceChrono {
         public ChronoSoapClient() {
         }
         
-        public ChronoSoapClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        public ChronoSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(binding, remoteAddress) {
-        }
-        
         public System.Data.DataSet LireChrono(string numChrono) {
             return base.Channel.LireChrono(numChrono);
         }

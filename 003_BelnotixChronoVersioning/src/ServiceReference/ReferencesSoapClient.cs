@@ -8,14 +8,6 @@ namespace Belnotix.Chrono.Versioning.ServiceReference {
         public ReferencesSoapClient() {
         }
         
-        public ReferencesSoapClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        public ReferencesSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(binding, remoteAddress) {
-        }
-        
         public string LireParametre(string nomParametre) {
             return base.Channel.LireParametre(nomParametre);
         }
