@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -201,6 +202,23 @@ namespace Belnotix.Chrono.Tests
             Assert.True(Directory.Exists(Path.Combine(Documents, "600003")), "pdf récent : le dossier reste");
             Assert.False(File.Exists(FileAttente("600004")), "file de plus d'un mois");
             Assert.True(Directory.Exists(Path.Combine(Documents, "600004")));
+        }
+
+        [Fact]
+        public void UneAutreInstanceLanceeStartLaisseLeNumeroEnFileSansRienEnvoyer()
+        {
+            Preparer("100701");
+            Process autre = Programmes.Homonyme("Belnotix.Chrono.FileSender");
+            try
+            {
+                Assert.Equal(0, Programmes.Lancer(Exe, _travail, Url, "START", "100701", "x"));
+            }
+            finally
+            {
+                Programmes.Arreter(autre);
+            }
+            Assert.True(File.Exists(FileAttente("100701")));
+            Assert.False(_services.AEteAppele("TRANSFERT LireEtatTransfert 100701"));
         }
 
         [Fact]

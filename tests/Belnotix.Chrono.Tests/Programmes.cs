@@ -35,6 +35,24 @@ namespace Belnotix.Chrono.Tests
                 return p.ExitCode;
             }
         }
+
+        /// <summary>
+        /// Un processus natif du nom d'un programme (une copie de sleep) : les contrôles d'instance
+        /// unique le voient comme une instance déjà lancée, ce que ne fait pas un processus Mono.
+        /// </summary>
+        public static Process Homonyme(string nom)
+        {
+            string copie = Path.Combine(NouveauDossier(), nom);
+            File.Copy("/bin/sleep", copie);
+            return Process.Start(new ProcessStartInfo(copie, "600") { UseShellExecute = false });
+        }
+
+        public static void Arreter(Process p)
+        {
+            p.Kill();
+            p.WaitForExit();
+            p.Dispose();
+        }
     }
 
     public class DemarrageTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace Belnotix.Chrono.Tests
 {
     /// <summary>
-    /// Les travaux de Versioning (V1, V2, V3) et d'Install (I1) contre le stand-in : en processus
+    /// Les travaux de Versioning (V1 à V4) et d'Install (I1, I2) contre le stand-in : en processus
     /// enfant quand le programme s'arrête seul, sinon par VersioningClass et InstallClass appelées
     /// dans l'ordre de leur Program. Le stand-in publie VersionEXE 3.5.0, obligatoire sous 3.4.5.
     /// </summary>
@@ -116,6 +116,40 @@ namespace Belnotix.Chrono.Tests
             string install = Attendre(JournalInstall, "Kit d'installation non disponible.");
             Assert.Contains("Poste nomade.", install);
             Assert.Contains("Kit d'installation non disponible.", install);
+        }
+
+        [Fact]
+        public void V4_UnInstalleurEnCoursEstVuTantQuIlTourne()
+        {
+            Processus proc = new Processus();
+            Process install = Programmes.Homonyme("Belnotix.Chrono.Install");
+            try
+            {
+                Assert.True(proc.isApplicationDejaLancee("Belnotix.Chrono.Install"));
+            }
+            finally
+            {
+                Programmes.Arreter(install);
+            }
+            Assert.False(proc.isApplicationDejaLancee("Belnotix.Chrono.Install"));
+        }
+
+        [Fact]
+        public void I2_UneSecondeInstanceDeLInstalleurNeFaitRien()
+        {
+            string journal = Path.Combine(Programmes.Bin, "Belnotix.Chrono.Install.DLL.log");
+            File.Delete(journal);
+            Process install = Programmes.Homonyme("Belnotix.Chrono.Install");
+            try
+            {
+                Assert.Equal(0, Programmes.Lancer("Belnotix.Chrono.Install.exe", _travail, "DLL", Url, "NOMADE"));
+            }
+            finally
+            {
+                Programmes.Arreter(install);
+            }
+            Assert.False(File.Exists(journal));
+            Assert.False(Directory.Exists(Telechargements));
         }
 
         [Fact]

@@ -50,10 +50,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public HelloWorldRequest() {
         }
-        
-        public HelloWorldRequest(HelloWorldRequestBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -77,10 +73,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public HelloWorldResponse() {
         }
-        
-        public HelloWorldResponse(HelloWorldResponseBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -94,10 +86,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public HelloWorldResponseBody() {
         }
-        
-        public HelloWorldResponseBody(string HelloWorldResult) {
-            this.HelloWorldResult = HelloWorldResult;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -110,10 +98,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public VersionRequestBody Body;
         
         public VersionRequest() {
-        }
-        
-        public VersionRequest(VersionRequestBody Body) {
-            this.Body = Body;
         }
     }
     
@@ -138,10 +122,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public VersionResponse() {
         }
-        
-        public VersionResponse(VersionResponseBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -154,10 +134,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public string VersionResult;
         
         public VersionResponseBody() {
-        }
-        
-        public VersionResponseBody(string VersionResult) {
-            this.VersionResult = VersionResult;
         }
     }
     
@@ -172,10 +148,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public LireEtatTransfertRequest() {
         }
-        
-        public LireEtatTransfertRequest(LireEtatTransfertRequestBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -188,10 +160,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public string numChrono;
         
         public LireEtatTransfertRequestBody() {
-        }
-        
-        public LireEtatTransfertRequestBody(string numChrono) {
-            this.numChrono = numChrono;
         }
     }
     
@@ -206,10 +174,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public LireEtatTransfertResponse() {
         }
-        
-        public LireEtatTransfertResponse(LireEtatTransfertResponseBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -222,10 +186,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public TransfertInfo[] LireEtatTransfertResult;
         
         public LireEtatTransfertResponseBody() {
-        }
-        
-        public LireEtatTransfertResponseBody(TransfertInfo[] LireEtatTransfertResult) {
-            this.LireEtatTransfertResult = LireEtatTransfertResult;
         }
     }
     
@@ -240,10 +200,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public DeleteTransfertRequest() {
         }
-        
-        public DeleteTransfertRequest(DeleteTransfertRequestBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -256,10 +212,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public string numChrono;
         
         public DeleteTransfertRequestBody() {
-        }
-        
-        public DeleteTransfertRequestBody(string numChrono) {
-            this.numChrono = numChrono;
         }
     }
     
@@ -274,10 +226,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public DeleteTransfertResponse() {
         }
-        
-        public DeleteTransfertResponse(DeleteTransfertResponseBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -290,10 +238,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public bool DeleteTransfertResult;
         
         public DeleteTransfertResponseBody() {
-        }
-        
-        public DeleteTransfertResponseBody(bool DeleteTransfertResult) {
-            this.DeleteTransfertResult = DeleteTransfertResult;
         }
     }
     
@@ -308,10 +252,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public InitialiserTransfertRequest() {
         }
-        
-        public InitialiserTransfertRequest(InitialiserTransfertRequestBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -324,10 +264,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public TransfertInfo[] transfertInfos;
         
         public InitialiserTransfertRequestBody() {
-        }
-        
-        public InitialiserTransfertRequestBody(TransfertInfo[] transfertInfos) {
-            this.transfertInfos = transfertInfos;
         }
     }
     
@@ -342,10 +278,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public InitialiserTransfertResponse() {
         }
-        
-        public InitialiserTransfertResponse(InitialiserTransfertResponseBody Body) {
-            this.Body = Body;
-        }
     }
     
     [DebuggerStepThrough()]
@@ -359,10 +291,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public InitialiserTransfertResponseBody() {
         }
-        
-        public InitialiserTransfertResponseBody(TransfertInfo[] InitialiserTransfertResult) {
-            this.InitialiserTransfertResult = InitialiserTransfertResult;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -375,10 +303,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public EnvoyerFichierRequestBody Body;
         
         public EnvoyerFichierRequest() {
-        }
-        
-        public EnvoyerFichierRequest(EnvoyerFichierRequestBody Body) {
-            this.Body = Body;
         }
     }
     
@@ -402,13 +326,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public EnvoyerFichierRequestBody() {
         }
-        
-        public EnvoyerFichierRequestBody(string numChrono, short numeroFichier, string nomFichier, byte[] contenu) {
-            this.numChrono = numChrono;
-            this.numeroFichier = numeroFichier;
-            this.nomFichier = nomFichier;
-            this.contenu = contenu;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -421,10 +338,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public EnvoyerFichierResponseBody Body;
         
         public EnvoyerFichierResponse() {
-        }
-        
-        public EnvoyerFichierResponse(EnvoyerFichierResponseBody Body) {
-            this.Body = Body;
         }
     }
     
@@ -439,10 +352,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public EnvoyerFichierResponseBody() {
         }
-        
-        public EnvoyerFichierResponseBody(byte EnvoyerFichierResult) {
-            this.EnvoyerFichierResult = EnvoyerFichierResult;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -455,10 +364,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public FinTransfertRequestBody Body;
         
         public FinTransfertRequest() {
-        }
-        
-        public FinTransfertRequest(FinTransfertRequestBody Body) {
-            this.Body = Body;
         }
     }
     
@@ -473,10 +378,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public FinTransfertRequestBody() {
         }
-        
-        public FinTransfertRequestBody(string numChrono) {
-            this.numChrono = numChrono;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -489,10 +390,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public FinTransfertResponseBody Body;
         
         public FinTransfertResponse() {
-        }
-        
-        public FinTransfertResponse(FinTransfertResponseBody Body) {
-            this.Body = Body;
         }
     }
     
@@ -507,10 +404,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public FinTransfertResponseBody() {
         }
-        
-        public FinTransfertResponseBody(byte FinTransfertResult) {
-            this.FinTransfertResult = FinTransfertResult;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -523,10 +416,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public StopTransfertBody Body;
         
         public StopTransfert() {
-        }
-        
-        public StopTransfert(StopTransfertBody Body) {
-            this.Body = Body;
         }
     }
     
@@ -541,10 +430,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         
         public StopTransfertBody() {
         }
-        
-        public StopTransfertBody(string numChrono) {
-            this.numChrono = numChrono;
-        }
     }
     
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -557,10 +442,6 @@ namespace Belnotix.Chrono.FileSender.ServiceTransfert {
         public AnnulerTransfertRequestBody Body;
         
         public AnnulerTransfertRequest() {
-        }
-        
-        public AnnulerTransfertRequest(AnnulerTransfertRequestBody Body) {
-            this.Body = Body;
         }
     }
 }
