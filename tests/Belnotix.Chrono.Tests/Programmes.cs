@@ -3,6 +3,10 @@ using System.Diagnostics;
 using System.IO;
 using Xunit;
 
+// Sous Mono, lire ProcessName d'un processus qui vient de finir lève une exception : les contrôles
+// d'instance unique ne doivent pas tourner pendant qu'un autre test arrête ses processus.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Belnotix.Chrono.Tests
 {
     /// <summary>
