@@ -309,7 +309,7 @@ namespace Belnotix.Chrono.Stubs
             string fichier = Path.Combine(Donnees, nom);
             if (!File.Exists(fichier))
                 return new Dictionary<string, string>();
-            return File.ReadAllLines(fichier).Where(l => l.Contains("=") && !l.StartsWith("#"))
+            return File.ReadAllLines(fichier).Where(l => l.Contains("="))
                 .Select(l => l.Split(new[] { '=' }, 2)).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
         }
     }
