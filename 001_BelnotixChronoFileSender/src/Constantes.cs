@@ -60,8 +60,7 @@ namespace Belnotix.Chrono.FileSender
             if (UrlTransfert != string.Empty)
             {
                 Uri tr = new Uri(UrlTransfert);
-                UriBuilder ubr = new UriBuilder(tr.Scheme, tr.Host, 80, "Chrono.asmx");
-                UrlChrono = ubr.Uri.ToString();
+                UrlChrono = new Uri(tr, "Chrono.asmx").ToString();
             }
         }
     }

@@ -181,6 +181,21 @@ namespace Belnotix.Chrono.Tests
         }
 
         [Fact]
+        public void F5_CleanInterrogeLeServiceChronoSurLePortDuServiceTransfert()
+        {
+            using (ServicesStub autre = new ServicesStub(8081))
+            {
+                File.WriteAllText(Path.Combine(autre.Donnees, "chronos.txt"), "500105=5\n");
+                Preparer("500105");
+
+                Assert.Equal(0, Programmes.Lancer(Exe, _travail, "http://127.0.0.1:8081/Transfert.asmx", "CLEAN", "500105"));
+
+                Assert.True(autre.AEteAppele("CHRONO LireChrono 500105"));
+                Assert.False(Directory.Exists(Path.Combine(Documents, "500105")), "STATUT_DOC 5");
+            }
+        }
+
+        [Fact]
         public void F5_CleanSupprimeLaFileDePlusDUnMoisEtLesDossiersDePlusDeDeuxMois()
         {
             DateTime vieux = DateTime.Now.AddMonths(-2).AddDays(-1);

@@ -12,7 +12,8 @@ namespace Belnotix.Chrono.Tests
 {
     /// <summary>
     /// Démarre le stand-in des services (stubs/) sur le port 80 avec un dossier de données
-    /// temporaire, pour tous les tests de la collection "Services".
+    /// temporaire, pour tous les tests de la collection "Services" ; un test peut en démarrer un
+    /// autre sur un autre port.
     /// </summary>
     public class ServicesStub : IDisposable
     {
@@ -20,7 +21,11 @@ namespace Belnotix.Chrono.Tests
         public readonly ConcurrentQueue<string> Appels = new ConcurrentQueue<string>();
         private readonly Process _stub;
 
-        public ServicesStub()
+        public ServicesStub() : this(80)
+        {
+        }
+
+        internal ServicesStub(int port)
         {
             File.WriteAllText(Path.Combine(Donnees, "chronos.txt"), "500005=5\n500003=3\n");
             Parametres("3.5.0", "3.4.5");
@@ -29,7 +34,7 @@ namespace Belnotix.Chrono.Tests
                 w.Write("kit de test");
 
             string exe = Path.Combine(Programmes.Bin, "..", "stubs", "bin", "Belnotix.Chrono.Stubs.exe");
-            _stub = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" http://127.0.0.1:80/ \"" + Donnees + "\"")
+            _stub = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" http://127.0.0.1:" + port + "/ \"" + Donnees + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -40,7 +45,7 @@ namespace Belnotix.Chrono.Tests
             {
                 try
                 {
-                    using (new TcpClient("127.0.0.1", 80))
+                    using (new TcpClient("127.0.0.1", port))
                         return;
                 }
                 catch (SocketException)
@@ -48,7 +53,7 @@ namespace Belnotix.Chrono.Tests
                     Thread.Sleep(100);
                 }
             }
-            throw new InvalidOperationException("Le stand-in ne répond pas sur le port 80.");
+            throw new InvalidOperationException("Le stand-in ne répond pas sur le port " + port + ".");
         }
 
         public void Parametres(string version, string obligatoire)
