@@ -170,7 +170,7 @@ ni.Text = "Chrono, transfert au serveur terminé.";
                     // sleep keeps the process alive long enough for the tip to be seen.
                     if (!IsErreur && j > 0)
                     {
-                        ni.ShowBalloonTip(3000, "Chrono", "Tous les documents ont été transférés avec succès.", ToolTipIcon.Warning);
+                        ni.ShowBalloonTip(3000, "Chrono", "Tous les documents ont été transférés avec succès.", ToolTipIcon.Info);
                         LogManager.Info("Tous les documents ont été transférés avec succès.");
                         System.Threading.Thread.Sleep(3000);
                     }

@@ -193,11 +193,14 @@ namespace Belnotix.Chrono.FileSender
             {
                 try
                 {
-                    // One client per folder, and it is not closed here. The address comes from
+                    // One client per folder, closed after its call. The address comes from
                     // UrlChrono, which stays empty unless a transfer URL was passed to Init.
-                    ServiceChrono.ChronoSoapClient clt = new ServiceChrono.ChronoSoapClient();
-                    clt.Endpoint.Address = new System.ServiceModel.EndpointAddress(Constantes.UrlChrono);
-                    DataSet ds = clt.LireChrono(id);
+                    DataSet ds;
+                    using (ServiceChrono.ChronoSoapClient clt = new ServiceChrono.ChronoSoapClient())
+                    {
+                        clt.Endpoint.Address = new System.ServiceModel.EndpointAddress(Constantes.UrlChrono);
+                        ds = clt.LireChrono(id);
+                    }
                     if (ds != null)
                     {
                         if (ds.Tables.Contains("INFOCHRONO"))

@@ -85,7 +85,7 @@ namespace Belnotix.Chrono.FileSender
             // Lire l'état de transfert sur le serveur
             bool bTransfertTrouveServeur = IsTransfertEnCours();
             // IsTransfertEnCours returns false both when nothing is found and when the call
-            // throws. Erreur is the only way to tell those two cases apart.
+            // throws or the server keeps another package. Erreur is the only way to tell those apart.
             if (Erreur)
                 return false;
 
@@ -269,12 +269,11 @@ namespace Belnotix.Chrono.FileSender
 
             try
             {
-                MD5CryptoServiceProvider Md5 = new MD5CryptoServiceProvider();
-
                 Fs = File.Open(fichier, FileMode.Open, FileAccess.Read, FileShare.Read);
                 // An MD5 digest is 16 bytes, exactly the size of a Guid, so the hash is used
                 // directly as the file key. A read failure gives Guid.Empty instead.
-                gRetour = new Guid(Md5.ComputeHash(Fs));
+                using (MD5CryptoServiceProvider Md5 = new MD5CryptoServiceProvider())
+                    gRetour = new Guid(Md5.ComputeHash(Fs));
                 Fs.Close();
                 Fs.Dispose();
             }
@@ -306,17 +305,19 @@ namespace Belnotix.Chrono.FileSender
 
             try
             {
-                TransfertSoapClient Service = NewService();
-                // _TransfertInfos is replaced by the server's view here. That list drives the send
-                // loops whenever the transfer is resumed.
-                _TransfertInfos = Service.LireEtatTransfert(_NumChrono).ToList();
-                if (_TransfertInfos.Count > 0)
+                using (TransfertSoapClient Service = NewService())
                 {
-                    // The server transfer is resumed only when it belongs to the same package as
-                    // the local .pkid key.
-                    bRetour = (_TransfertInfos[0].IdPackage == _IdPackage) && (_IdPackage != Guid.Empty);
-                    if (!bRetour)
-                        bRetour = !Service.DeleteTransfert(_NumChrono);
+                    // _TransfertInfos is replaced by the server's view here. That list drives the send
+                    // loops whenever the transfer is resumed.
+                    _TransfertInfos = Service.LireEtatTransfert(_NumChrono).ToList();
+                    if (_TransfertInfos.Count > 0)
+                    {
+                        // The server transfer is resumed only when it belongs to the same package as
+                        // the local .pkid key. Another package must be deleted, else the transfer fails.
+                        bRetour = (_TransfertInfos[0].IdPackage == _IdPackage) && (_IdPackage != Guid.Empty);
+                        if (!bRetour)
+                            Erreur = !Service.DeleteTransfert(_NumChrono);
+                    }
                 }
             }
 
@@ -341,8 +342,8 @@ namespace Belnotix.Chrono.FileSender
             try
             {
                 List<TransfertInfo> info;
-                TransfertSoapClient service = NewService();
-                info = service.InitialiserTransfert(_TransfertInfos.ToArray()).ToList();
+                using (TransfertSoapClient service = NewService())
+                    info = service.InitialiserTransfert(_TransfertInfos.ToArray()).ToList();
                 // The server must echo back one entry per file. Its returned entries, with their
                 // states, then replace the local ones.
                 bProcessOk = info.Count == _TransfertInfos.Count;
@@ -384,9 +385,9 @@ namespace Belnotix.Chrono.FileSender
                 if (!string.IsNullOrEmpty(strFichier))
                 {
                     content = File.ReadAllBytes(strFichier);
-                    Service = NewService();
-                    iEtatDistant = Service.EnvoyerFichier(
-                            _TransfertInfos[indexInfo].NumChrono, _TransfertInfos[indexInfo].NumeroFichier, _TransfertInfos[indexInfo].Nom, content);
+                    using (Service = NewService())
+                        iEtatDistant = Service.EnvoyerFichier(
+                                _TransfertInfos[indexInfo].NumChrono, _TransfertInfos[indexInfo].NumeroFichier, _TransfertInfos[indexInfo].Nom, content);
                     content = null;
                     // A send counts as done only when the server reports state 4.
                     bProcessOk = iEtatDistant == 4;
@@ -416,8 +417,9 @@ namespace Belnotix.Chrono.FileSender
 
             try
             {
-                TransfertSoapClient service = NewService();
-                byte iEtatDistant = service.FinTransfert(_NumChrono);
+                byte iEtatDistant;
+                using (TransfertSoapClient service = NewService())
+                    iEtatDistant = service.FinTransfert(_NumChrono);
                 // Finalisation counts as done only when the server reports state 6.
                 bProcessOk = iEtatDistant == 6;
                 if (!bProcessOk)
@@ -456,8 +458,8 @@ namespace Belnotix.Chrono.FileSender
             Erreur = false;
             try
             {
-                TransfertSoapClient Service = NewService();
-                Service.StopTransfert(numChrono);
+                using (TransfertSoapClient Service = NewService())
+                    Service.StopTransfert(numChrono);
                 LogManager.Debug("StopTransfert " + numChrono);
             }
 
@@ -480,9 +482,9 @@ namespace Belnotix.Chrono.FileSender
 
             try
             {
-                TransfertSoapClient Service = NewService();
                 // Suspending calls the server's AnnulerTransfert operation.
-                bProcessOk = Service.AnnulerTransfert(numChrono);
+                using (TransfertSoapClient Service = NewService())
+                    bProcessOk = Service.AnnulerTransfert(numChrono);
                 LogManager.Debug(string.Format("MettreEnAttente {0} : {1}", numChrono, bProcessOk));
             }
 
@@ -503,8 +505,7 @@ namespace Belnotix.Chrono.FileSender
         private TransfertSoapClient NewService()
         {
             // A new client is built for every call, with its address taken from
-            // Constantes.UrlTransfert instead of the configured endpoint. These clients are never
-            // closed here.
+            // Constantes.UrlTransfert instead of the configured endpoint. Each caller closes it.
             return new TransfertSoapClient() {Endpoint = {Address = new EndpointAddress(Constantes.UrlTransfert)}};
         }
 
