@@ -86,6 +86,7 @@ namespace Belnotix.Chrono.Install
     protected internal bool DownloadKit(string urlService)
     {
       bool diskFileExist;
+      ReferencesSoapClient myService = null;
       string localFileName = NomFichierZip;
       diskFileExist = File.Exists(localFileName);
 
@@ -93,7 +94,7 @@ namespace Belnotix.Chrono.Install
         try
         {
           Belnotix.Chrono.Versioning.Journal.Write("Telechargement du kit d'installation.");
-          ReferencesSoapClient myService = new ReferencesSoapClient();
+          myService = new ReferencesSoapClient();
           myService.Endpoint.Address = new EndpointAddress(urlService);
 
           // Recuperation du fichier d'installation.
@@ -102,7 +103,9 @@ namespace Belnotix.Chrono.Install
           if (fichierByte != null)
           {
             Belnotix.Chrono.Versioning.Journal.Write(string.Format("Enregistrement du fichier '{0}'.", localFileName));
-            File.WriteAllBytes(localFileName, fichierByte);
+            // Ecrit à côté puis renomme : un fichier interrompu ne passe pas pour un kit téléchargé.
+            File.WriteAllBytes(localFileName + ".tmp", fichierByte);
+            File.Move(localFileName + ".tmp", localFileName);
           }
           else
           {
@@ -119,6 +122,8 @@ namespace Belnotix.Chrono.Install
         {
           Belnotix.Chrono.Versioning.Journal.WriteError(myEx.Message);
           diskFileExist = false;
+          if (myService != null)
+            myService.Abort();
         }
       else
         Belnotix.Chrono.Versioning.Journal.Write(string.Format("Le fichier de mise à jour '{0}' est déjà présent.", localFileName));
@@ -139,10 +144,8 @@ namespace Belnotix.Chrono.Install
         try
         {
           Belnotix.Chrono.Versioning.Journal.Write(string.Format("Decompression du fichier '{0}'.", fileIn));
-          ZipFile myFileZip = new ZipFile(fileIn);
-          myFileZip.ExtractAll(fileOut, ExtractExistingFileAction.OverwriteSilently);
-          myFileZip.Dispose();
-          myFileZip = null;
+          using (ZipFile myFileZip = new ZipFile(fileIn))
+            myFileZip.ExtractAll(fileOut, ExtractExistingFileAction.OverwriteSilently);
           succes = true;
         }
         catch (Exception myEx)

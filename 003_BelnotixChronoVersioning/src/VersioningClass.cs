@@ -119,12 +119,14 @@ namespace Belnotix.Chrono.Versioning
 
                     // Binding comes from the application config; only the address is replaced by
                     // the argument.
-                    ReferencesSoapClient RC = new ReferencesSoapClient();
-                    RC.Endpoint.Address = new EndpointAddress(UrlService);
-                    // Parameters are named from the type, e.g. "VersionEXE" and
-                    // "VersionEXEObligatoire".
-                    UpdateVersion = TranslateVersion(RC.LireParametre(string.Format("Version{0}", TypeVersion)));
-                    _VersionObligatoire = TranslateVersion(RC.LireParametre(string.Format("Version{0}Obligatoire", TypeVersion)));
+                    using (ReferencesSoapClient RC = new ReferencesSoapClient())
+                    {
+                        RC.Endpoint.Address = new EndpointAddress(UrlService);
+                        // Parameters are named from the type, e.g. "VersionEXE" and
+                        // "VersionEXEObligatoire".
+                        UpdateVersion = TranslateVersion(RC.LireParametre(string.Format("Version{0}", TypeVersion)));
+                        _VersionObligatoire = TranslateVersion(RC.LireParametre(string.Format("Version{0}Obligatoire", TypeVersion)));
+                    }
                 }
                 catch (Exception ex)
                 {
