@@ -30,7 +30,7 @@ namespace Belnotix.Chrono.FileSender
         {
             bool ret;
             string msg = string.Format("Ajout de {0} dans la file d'attente.", numChrono);
-            string filename = Path.Combine(Constantes.CheminFileAttente, numChrono) + ".EnAttente";
+            string filename = Path.Combine(Constantes.CheminFileAttente, numChrono) + "." + ExtEnAttente;
             try
             {
             	LogManager.Info(msg);
@@ -67,12 +67,12 @@ namespace Belnotix.Chrono.FileSender
         {
             bool ret;
             string msg = string.Format("Suppression de {0} dans la file d'attente.", numChrono);
-            string filename = Path.Combine(Constantes.CheminFileAttente, numChrono) + ".EnAttente";
+            string filename = Path.Combine(Constantes.CheminFileAttente, numChrono) + "." + ExtEnAttente;
             LogManager.Info(msg);
             try
             {
                 File.Delete(filename);
-                ret = !File.Exists(filename); ;
+                ret = !File.Exists(filename);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace Belnotix.Chrono.FileSender
                 _ListeAttente = Directory.GetFiles(Constantes.CheminFileAttente, "*." + ExtEnAttente).ToList();
                 // Excludes paths already handed out in this run, so a number comes back only
                 // through AjouterDansLaFile. This is what ends the main loop.
-                _ListeAttente = _ListeAttente.Except(_ListeTraite).Select(a => a).ToList();
+                _ListeAttente = _ListeAttente.Except(_ListeTraite).ToList();
             }
             if (_ListeAttente.Count > 0)
             {

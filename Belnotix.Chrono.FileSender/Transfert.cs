@@ -90,7 +90,7 @@ namespace Belnotix.Chrono.FileSender
                 return false;
 
             // si au moins un fichier est encore à l'état 1, le transfert est réinitialisé
-            if ((bTransfertTrouveServeur) && (TransfertInfosCount(1) > 0))
+            if ((bTransfertTrouveServeur) && (TransfertInfosCount(Constantes.Etat1_InitTransfert) > 0))
                 bTransfertTrouveServeur = false;
 
             Thread.Sleep(0);
@@ -110,11 +110,11 @@ namespace Belnotix.Chrono.FileSender
             int index = 0;
             for (; index < _TransfertInfos.Count; index++)
             {
-                if (_TransfertInfos[index].Etat == 2)
+                if (_TransfertInfos[index].Etat == Constantes.Etat2_FinInit)
                 {
-                    _TransfertInfos[index].Etat = 3;
+                    _TransfertInfos[index].Etat = Constantes.Etat3_TransfertFichier;
                     if (EnvoyerFichier(index))
-                        _TransfertInfos[index].Etat = 4;
+                        _TransfertInfos[index].Etat = Constantes.Etat4_FinFichier;
                     Thread.Sleep(0);
                 }
             }
@@ -125,16 +125,16 @@ namespace Belnotix.Chrono.FileSender
             // first retry failed. Those failed ones get exactly one more attempt here.
             for (; index < _TransfertInfos.Count; index++)
             {
-                if (_TransfertInfos[index].Etat == 3)
+                if (_TransfertInfos[index].Etat == Constantes.Etat3_TransfertFichier)
                 {
                     if (EnvoyerFichier(index))
-                        _TransfertInfos[index].Etat = 4;
+                        _TransfertInfos[index].Etat = Constantes.Etat4_FinFichier;
                     Thread.Sleep(0);
                 }
             }
 
             // si tous les fichiers n'ont pas été transferés, le transfert n'est pas terminé
-            if (TransfertInfosCount(4) < _TransfertInfos.Count)
+            if (TransfertInfosCount(Constantes.Etat4_FinFichier) < _TransfertInfos.Count)
                 return false;
 
             // Termine le transfert
@@ -156,7 +156,7 @@ namespace Belnotix.Chrono.FileSender
         private bool ChargerFichiers()
         {
             bool bProcessOk = false;
-            string strPath = Path.Combine(@"C:\Belnotix\Chrono\DocumentsTmp", _NumChrono);
+            string strPath = Path.Combine(Constantes.CheminDocuments, _NumChrono);
             
             try
             {
@@ -237,7 +237,7 @@ namespace Belnotix.Chrono.FileSender
                 info.NumeroFichier = shtNumFichier = (short)(shtNumFichier + 1);
                 info.Nom = Path.GetFileName(strFichier).ToUpper();
                 info.CleFichier = CalculerCleFichier(strFichier);
-                info.Etat = 1;
+                info.Etat = Constantes.Etat1_InitTransfert;
                 info.Utilisateur = Environment.UserName.ToUpper();
                 info.Machine =  Environment.MachineName.ToUpper();
 
@@ -390,7 +390,7 @@ namespace Belnotix.Chrono.FileSender
                                 _TransfertInfos[indexInfo].NumChrono, _TransfertInfos[indexInfo].NumeroFichier, _TransfertInfos[indexInfo].Nom, content);
                     content = null;
                     // A send counts as done only when the server reports state 4.
-                    bProcessOk = iEtatDistant == 4;
+                    bProcessOk = iEtatDistant == Constantes.Etat4_FinFichier;
                     if (!bProcessOk)
                         LogManager.Error("EnvoyerFichier " + strFichier + " : Echec de transfert, état serveur " + iEtatDistant);
                 }
@@ -421,7 +421,7 @@ namespace Belnotix.Chrono.FileSender
                 using (TransfertSoapClient service = NewService())
                     iEtatDistant = service.FinTransfert(_NumChrono);
                 // Finalisation counts as done only when the server reports state 6.
-                bProcessOk = iEtatDistant == 6;
+                bProcessOk = iEtatDistant == Constantes.Etat6_FinTransfert;
                 if (!bProcessOk)
                 {
                     LogManager.Error("TerminerTransfert " + _NumChrono + " : Echec, Etat serveur " + iEtatDistant);
