@@ -20,8 +20,6 @@ namespace Belnotix.Chrono.FileSender
         [STAThread]
         static void Main(string[] args)
         {
-            Threads pth = new Threads();
-
             // initialise log4net pour que les messages ecrit dans le log.
             System.IO.FileInfo ficonflog4net = new System.IO.FileInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "log4net.config"));
             // Logging must be configured before ChangeLogFileName, which looks the appender up in
@@ -46,15 +44,15 @@ namespace Belnotix.Chrono.FileSender
             bool IsCleanDossiers = false;
             // le premier paramètre est l'adresse du service de transfert
             if (args.Length >= 1)
-                Constantes.UrlTransfert = args[0].ToString();
+                Constantes.UrlTransfert = args[0];
             Constantes.Init();
 
             if (args.Length >= 2)
             {
-                string strAction = args[1].ToString().ToUpper();
+                string strAction = args[1].ToUpper();
                 if (args.Length >= 3)
                 {
-                    string numChrono = args[2].ToString();
+                    string numChrono = args[2];
                     if (strAction == "START" && args.Length >= 4)
                     {
                         if (new Stack().AjouterDansLaFile(numChrono))
@@ -82,7 +80,7 @@ namespace Belnotix.Chrono.FileSender
             if (bIsLancer)
             {
                 // maintenant ce regarde toute seul
-                pth = new Threads();
+                Threads pth = new Threads();
 
                 // Up to three checks one second apart before concluding another instance is
                 // running. The enqueued file stays on disk for that instance to pick up.
@@ -126,14 +124,14 @@ namespace Belnotix.Chrono.FileSender
 
                 Stack stack = new Stack();
                 bool IsErreur = false;
-                int j = 0;
+                int nbTransferts = 0;
 
                 string numChrono = stack.GetEnAttente();
 ni.Text = "Chrono, transfert au serveur en cours...";
                 while (numChrono != string.Empty)
                 {
                     LogManager.Info(string.Format("Chrono en attente '{0}' trouvé.", numChrono));
-                    j = j + 1;
+                    nbTransferts = nbTransferts + 1;
                     Transfert transfert = new Transfert(numChrono);
                     stack.AjouterEssai(numChrono);
 
@@ -168,7 +166,7 @@ ni.Text = "Chrono, transfert au serveur terminé.";
 
                     // The balloon is shown only if at least one transfer ran and none failed. The
                     // sleep keeps the process alive long enough for the tip to be seen.
-                    if (!IsErreur && j > 0)
+                    if (!IsErreur && nbTransferts > 0)
                     {
                         ni.ShowBalloonTip(3000, "Chrono", "Tous les documents ont été transférés avec succès.", ToolTipIcon.Info);
                         LogManager.Info("Tous les documents ont été transférés avec succès.");

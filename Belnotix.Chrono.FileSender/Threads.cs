@@ -19,10 +19,10 @@ namespace Belnotix.Chrono.FileSender
             {
                 // Matching is by process name only, so any other executable with the same name
                 // also counts as a running instance.
-                Process stackTraceMainProcess = allProcesses[i];
+                Process checkedProcess = allProcesses[i];
                 if (
-                    (stackTraceMainProcess.Id != currentProcess.Id) &&
-                    (stackTraceMainProcess.ProcessName.Equals(currentProcess.ProcessName)))
+                    (checkedProcess.Id != currentProcess.Id) &&
+                    (checkedProcess.ProcessName.Equals(currentProcess.ProcessName)))
                 {
                     retour = false;
                     break;
