@@ -225,8 +225,7 @@ namespace Belnotix.Chrono.Versioning
 
         public bool IsNomade()
         {
-            bool result = true;
-            result = _nomade;
+            bool result = _nomade;
             if (result)
                 Journal.Write("Poste nomade.");
             else
